@@ -155,7 +155,7 @@ public sealed class DatabaseSettingsForm : Form
         this.btnPreference.TabIndex = 9;
         this.btnPreference.Text = "保存";
         this.btnPreference.UseVisualStyleBackColor = true;
-        this.btnPreference.Click += new System.EventHandler(this.TestDatabaseConnection_Click);
+        this.btnPreference.Click += new System.EventHandler(this.SaveDatabaseSettings_Click);
         // 
         // btnTestConnection
         // 
@@ -166,7 +166,7 @@ public sealed class DatabaseSettingsForm : Form
         this.btnTestConnection.TabIndex = 8;
         this.btnTestConnection.Text = "测试连接";
         this.btnTestConnection.UseVisualStyleBackColor = true;
-        this.btnTestConnection.Click += new System.EventHandler(this.SaveDatabaseSettings_Click);
+        this.btnTestConnection.Click += new System.EventHandler(this.TestDatabaseConnection_Click);
         // 
         // txtDbName
         // 
@@ -297,14 +297,14 @@ public sealed class DatabaseSettingsForm : Form
         this.btnPreferenceOa.TabIndex = 14;
         this.btnPreferenceOa.Text = "保存";
         this.btnPreferenceOa.UseVisualStyleBackColor = true;
-        this.btnPreferenceOa.Click += new System.EventHandler(this.TestOaConnection_Click);
+        this.btnPreferenceOa.Click += new System.EventHandler(this.SaveOaSettings_Click);
         this.btnTestConnectionOa.Location = new System.Drawing.Point(192, 137);
         this.btnTestConnectionOa.Name = "btnTestConnectionOA";
         this.btnTestConnectionOa.Size = new System.Drawing.Size(75, 23);
         this.btnTestConnectionOa.TabIndex = 13;
         this.btnTestConnectionOa.Text = "测试连接";
         this.btnTestConnectionOa.UseVisualStyleBackColor = true;
-        this.btnTestConnectionOa.Click += new System.EventHandler(this.SaveOaSettings_Click);
+        this.btnTestConnectionOa.Click += new System.EventHandler(this.TestOaConnection_Click);
         this.txtOaPassword.Location = new System.Drawing.Point(110, 76);
         this.txtOaPassword.Name = "txtYqPassOA";
         this.txtOaPassword.Size = new System.Drawing.Size(166, 21);
@@ -548,7 +548,7 @@ public sealed class DatabaseSettingsForm : Form
     {
         try
         {
-            string[] strArray = SystemInfo.SaveSettings();
+            string[] strArray = SystemInfo.LoadSettings();
             txtServerAddress.Text = strArray[0];
             txtDbUser.Text = strArray[1];
             txtDbPass.Text = strArray[2];
@@ -658,7 +658,7 @@ public sealed class DatabaseSettingsForm : Form
                 + ";Persist Security Info=True; User ID=" + txtDbUser.Text.Trim();
             if (dbtype == 1)
             {
-                conStr = "server=" + txtServerAddress.Text.Trim() + ";user id=" + txtDbUser.Text.Trim() + ";password=" + txtDbPass.Text.Trim() + ";database=" + txtDbName.Text.Trim() + ";Small Datetime As DateTime=true";
+                conStr = "server=" + txtServerAddress.Text.Trim() + ";user id=" + txtDbUser.Text.Trim() + ";password=" + txtDbPass.Text.Trim() + ";database=" + txtDbName.Text.Trim();
             }
             if (dbtype == 1)
             {
