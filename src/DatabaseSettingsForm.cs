@@ -566,11 +566,7 @@ public sealed class DatabaseSettingsForm : Form
                 txtOaLoginUrl.Text = strArray[3];
             }
             strArray = SystemInfo.LoadAccountSettings();
-            if (strArray == null)
-            {
-                return;
-            }
-            if (strArray.Length == 3)
+            if (strArray != null && strArray.Length == 3)
             {
                 txtBusinessOaFlag.Text = strArray[0];
                 txtBusinessOaUser.Text = strArray[1];
@@ -743,7 +739,7 @@ public sealed class DatabaseSettingsForm : Form
         {
             isOk = SystemInfo.IsWindowsAuthenticated();
             dataSet = null;
-            string url = string.Concat(new string[] { "http://", txtOaUser.Text.Trim(), ":", txtOaPassword.Text.Trim(), Yqoa.Length > 0 ? ":" + Yqoa : string.Empty, "/xmes/sys/login!yqOaCheckLogin.action?user=", txtOaAddress.Text.Trim() });
+            string url = string.Concat(new string[] { "http://", txtOaAddress.Text.Trim(), ":", txtOaPassword.Text.Trim(), Yqoa.Length > 0 ? ":" + Yqoa : string.Empty, "/xmes/sys/login!yqOaCheckLogin.action?user=", txtOaUser.Text.Trim() });
             if (isOk)
             {
                 dataSet = ServerUrlsFallback.ExecuteMySqlCommand(url);
@@ -820,9 +816,9 @@ public sealed class DatabaseSettingsForm : Form
         try
         {
             if (isSqlSvr)
-                ServerUrlsFallback.ExecuteMySqlCommand("delete from autopayOA_CONFIG_FYI where name='account'  and RESERVEDSTRING6='" + txtExcludedAccounts.Text.Trim() + "/xmes/sys/login!yqOaCheckLogin.action?user=" + txtListDbUser.Text.Trim());
+                ServerUrlsFallback.ExecuteMySqlCommand("delete from autopayOA_CONFIG_FYI where name='account'  and RESERVEDSTRING6=@p0", txtExcludedAccounts.Text.Trim() + "/xmes/sys/login!yqOaCheckLogin.action?user=" + txtListDbUser.Text.Trim());
             else
-                ServerUrls.ExecuteSqlCommand("http://" + txtExcludedAccounts.Text.Trim() + "/xmes/sys/login!yqOaCheckLogin.action?user=" + txtListDbUser.Text.Trim() + "'");
+                ServerUrls.ExecuteSqlCommand("delete from autopayOA_CONFIG_FYI where name='account'  and RESERVEDSTRING6=@p0", txtExcludedAccounts.Text.Trim() + "/xmes/sys/login!yqOaCheckLogin.action?user=" + txtListDbUser.Text.Trim());
         }
         catch (Exception ex)
         {
@@ -832,9 +828,9 @@ public sealed class DatabaseSettingsForm : Form
         try
         {
             if (isSqlSvr)
-                ServerUrlsFallback.ExecuteMySqlCommand("delete from autopayOA_CONFIG_FYI where name='account'  and RESERVEDSTRING6='" + txtNonStaff.Text.Trim() + "/xmes/sys/login!yqOaCheckLogin.action?user=" + txtListDbPassword.Text.Trim());
+                ServerUrlsFallback.ExecuteMySqlCommand("delete from autopayOA_CONFIG_FYI where name='account'  and RESERVEDSTRING6=@p0", txtNonStaff.Text.Trim() + "/xmes/sys/login!yqOaCheckLogin.action?user=" + txtListDbPassword.Text.Trim());
             else
-                ServerUrls.ExecuteSqlCommand("http://" + txtNonStaff.Text.Trim() + "/xmes/sys/login!yqOaCheckLogin.action?user=" + txtListDbPassword.Text.Trim() + "'");
+                ServerUrls.ExecuteSqlCommand("delete from autopayOA_CONFIG_FYI where name='account'  and RESERVEDSTRING6=@p0", txtNonStaff.Text.Trim() + "/xmes/sys/login!yqOaCheckLogin.action?user=" + txtListDbPassword.Text.Trim());
         }
         catch (Exception ex)
         {

@@ -35,7 +35,8 @@ public sealed class PageScraper
 				disposable.Dispose();
 			}
 		}
-		return ComputePageCount(int.Parse(RemoveMatches(text.Trim().Replace(StringResolver.LookupString(-698484676), string.Empty).Replace(StringResolver.LookupString(-698484695), string.Empty), StringResolver.LookupString(-698491267))));
+		string count = RemoveMatches(text.Trim().Replace(StringResolver.LookupString(-698484676), string.Empty).Replace(StringResolver.LookupString(-698484695), string.Empty), StringResolver.LookupString(-698491267));
+		return ComputePageCount(count.Length > 0 ? int.Parse(count) : 0);
 	}
 
 	public static int ComputePageCount(int count)
