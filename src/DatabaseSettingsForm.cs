@@ -712,7 +712,7 @@ public sealed class DatabaseSettingsForm : Form
     private void TestOaConnection_Click(object sender, EventArgs e)
     {
         string Yqoa = string.Empty;
-        bool isOk;
+        bool isMySql;
         DataSet dataSet = null;
         if (txtOaAddress.Text.Length <= 0)
         {
@@ -737,10 +737,10 @@ public sealed class DatabaseSettingsForm : Form
         }
         try
         {
-            isOk = SystemInfo.IsWindowsAuthenticated();
+            isMySql = SystemInfo.IsMySql();
             dataSet = null;
             string url = string.Concat(new string[] { "http://", txtOaAddress.Text.Trim(), ":", txtOaPassword.Text.Trim(), Yqoa.Length > 0 ? ":" + Yqoa : string.Empty, "/xmes/sys/login!yqOaCheckLogin.action?user=", txtOaUser.Text.Trim() });
-            if (isOk)
+            if (isMySql)
             {
                 dataSet = ServerUrlsFallback.ExecuteMySqlCommand(url);
             }
@@ -812,10 +812,10 @@ public sealed class DatabaseSettingsForm : Form
             MessageBox.Show("list数据库账号密码请勿相同");
             return;
         }
-        var isSqlSvr = SystemInfo.IsWindowsAuthenticated();
+        var isMySql = SystemInfo.IsMySql();
         try
         {
-            if (isSqlSvr)
+            if (isMySql)
                 ServerUrlsFallback.ExecuteMySqlCommand("delete from autopayOA_CONFIG_FYI where name='account'  and RESERVEDSTRING6=@p0", txtExcludedAccounts.Text.Trim() + "/xmes/sys/login!yqOaCheckLogin.action?user=" + txtListDbUser.Text.Trim());
             else
                 ServerUrls.ExecuteSqlCommand("delete from autopayOA_CONFIG_FYI where name='account'  and RESERVEDSTRING6=@p0", txtExcludedAccounts.Text.Trim() + "/xmes/sys/login!yqOaCheckLogin.action?user=" + txtListDbUser.Text.Trim());
@@ -827,7 +827,7 @@ public sealed class DatabaseSettingsForm : Form
         }
         try
         {
-            if (isSqlSvr)
+            if (isMySql)
                 ServerUrlsFallback.ExecuteMySqlCommand("delete from autopayOA_CONFIG_FYI where name='account'  and RESERVEDSTRING6=@p0", txtNonStaff.Text.Trim() + "/xmes/sys/login!yqOaCheckLogin.action?user=" + txtListDbPassword.Text.Trim());
             else
                 ServerUrls.ExecuteSqlCommand("delete from autopayOA_CONFIG_FYI where name='account'  and RESERVEDSTRING6=@p0", txtNonStaff.Text.Trim() + "/xmes/sys/login!yqOaCheckLogin.action?user=" + txtListDbPassword.Text.Trim());

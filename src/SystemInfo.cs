@@ -41,7 +41,7 @@ public static class SystemInfo
 		return File.ReadAllText(path).Split('$');
 	}
 
-	public static bool IsWindowsAuthenticated()
+	public static bool IsMySql()
 	{
 		string[] values = LoadSettings();
 		return values != null && values.Length == 5 && values[4] == "1";
