@@ -742,11 +742,11 @@ public sealed class DatabaseSettingsForm : Form
             string url = string.Concat(new string[] { "http://", txtOaAddress.Text.Trim(), ":", txtOaPassword.Text.Trim(), Yqoa.Length > 0 ? ":" + Yqoa : string.Empty, "/xmes/sys/login!yqOaCheckLogin.action?user=", txtOaUser.Text.Trim() });
             if (isMySql)
             {
-                dataSet = ServerUrlsFallback.ExecuteMySqlCommand(url);
+                dataSet = MySqlDatabase.ExecuteMySqlCommand(url);
             }
             else
             {
-                dataSet = ServerUrls.ExecuteSqlCommand(url);
+                dataSet = SqlServerDatabase.ExecuteSqlCommand(url);
             }
             MessageBox.Show("连接Yq Oa成功");
         }
@@ -816,9 +816,9 @@ public sealed class DatabaseSettingsForm : Form
         try
         {
             if (isMySql)
-                ServerUrlsFallback.ExecuteMySqlCommand("delete from autopayOA_CONFIG_FYI where name='account'  and RESERVEDSTRING6=@p0", txtExcludedAccounts.Text.Trim() + "/xmes/sys/login!yqOaCheckLogin.action?user=" + txtListDbUser.Text.Trim());
+                MySqlDatabase.ExecuteMySqlCommand("delete from autopayOA_CONFIG_FYI where name='account'  and RESERVEDSTRING6=@p0", txtExcludedAccounts.Text.Trim() + "/xmes/sys/login!yqOaCheckLogin.action?user=" + txtListDbUser.Text.Trim());
             else
-                ServerUrls.ExecuteSqlCommand("delete from autopayOA_CONFIG_FYI where name='account'  and RESERVEDSTRING6=@p0", txtExcludedAccounts.Text.Trim() + "/xmes/sys/login!yqOaCheckLogin.action?user=" + txtListDbUser.Text.Trim());
+                SqlServerDatabase.ExecuteSqlCommand("delete from autopayOA_CONFIG_FYI where name='account'  and RESERVEDSTRING6=@p0", txtExcludedAccounts.Text.Trim() + "/xmes/sys/login!yqOaCheckLogin.action?user=" + txtListDbUser.Text.Trim());
         }
         catch (Exception ex)
         {
@@ -828,9 +828,9 @@ public sealed class DatabaseSettingsForm : Form
         try
         {
             if (isMySql)
-                ServerUrlsFallback.ExecuteMySqlCommand("delete from autopayOA_CONFIG_FYI where name='account'  and RESERVEDSTRING6=@p0", txtNonStaff.Text.Trim() + "/xmes/sys/login!yqOaCheckLogin.action?user=" + txtListDbPassword.Text.Trim());
+                MySqlDatabase.ExecuteMySqlCommand("delete from autopayOA_CONFIG_FYI where name='account'  and RESERVEDSTRING6=@p0", txtNonStaff.Text.Trim() + "/xmes/sys/login!yqOaCheckLogin.action?user=" + txtListDbPassword.Text.Trim());
             else
-                ServerUrls.ExecuteSqlCommand("delete from autopayOA_CONFIG_FYI where name='account'  and RESERVEDSTRING6=@p0", txtNonStaff.Text.Trim() + "/xmes/sys/login!yqOaCheckLogin.action?user=" + txtListDbPassword.Text.Trim());
+                SqlServerDatabase.ExecuteSqlCommand("delete from autopayOA_CONFIG_FYI where name='account'  and RESERVEDSTRING6=@p0", txtNonStaff.Text.Trim() + "/xmes/sys/login!yqOaCheckLogin.action?user=" + txtListDbPassword.Text.Trim());
         }
         catch (Exception ex)
         {

@@ -60,18 +60,18 @@ public class DatabaseCommandTests
 		FormDriver.WriteFiles("mek121", null);
 		using (FormDriver driver = OpenForMySql())
 		{
-			ServerUrlsFallback.ExecuteMySqlCommand("DROP TABLE IF EXISTS autopayOA_CONFIG_FYI");
+			MySqlDatabase.ExecuteMySqlCommand("DROP TABLE IF EXISTS autopayOA_CONFIG_FYI");
 			driver.Set("txtListDbUser", "same", "txtListDbPassword", "same", "txtExcludedAccounts", "excluded", "txtNonStaff", "non-staff");
 			Assert.Equal("list数据库账号密码请勿相同", driver.Click("btnPreferenceOther"));
 			string message = driver.Set("txtListDbPassword", "pass").Click("btnPreferenceOther");
 			Assert.StartsWith("保存张三账号异常", message);
 			Assert.Contains("doesn't exist", message);
 			Assert.Null(FormDriver.ReadFile("mek121"));
-			ServerUrlsFallback.ExecuteMySqlCommand("CREATE TABLE autopayOA_CONFIG_FYI (name varchar(50), RESERVEDSTRING6 varchar(200))");
-			ServerUrlsFallback.ExecuteMySqlCommand("INSERT INTO autopayOA_CONFIG_FYI VALUES ('account', 'excluded/xmes/sys/login!yqOaCheckLogin.action?user=same'), ('account', 'non-staff/xmes/sys/login!yqOaCheckLogin.action?user=pass'), ('account', 'kept')");
+			MySqlDatabase.ExecuteMySqlCommand("CREATE TABLE autopayOA_CONFIG_FYI (name varchar(50), RESERVEDSTRING6 varchar(200))");
+			MySqlDatabase.ExecuteMySqlCommand("INSERT INTO autopayOA_CONFIG_FYI VALUES ('account', 'excluded/xmes/sys/login!yqOaCheckLogin.action?user=same'), ('account', 'non-staff/xmes/sys/login!yqOaCheckLogin.action?user=pass'), ('account', 'kept')");
 			Assert.Equal("保存成功", driver.Click("btnPreferenceOther"));
 		}
-		Assert.Equal("kept", ServerUrlsFallback.ExecuteMySqlCommand("SELECT group_concat(RESERVEDSTRING6) FROM autopayOA_CONFIG_FYI").Tables[0].Rows[0][0]);
+		Assert.Equal("kept", MySqlDatabase.ExecuteMySqlCommand("SELECT group_concat(RESERVEDSTRING6) FROM autopayOA_CONFIG_FYI").Tables[0].Rows[0][0]);
 		Assert.Equal("same$pass$excluded$non-staff", FormDriver.ReadFile("mek121"));
 	}
 }

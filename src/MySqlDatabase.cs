@@ -1,7 +1,7 @@
 using System.Data;
 using MySql.Data.MySqlClient;
 
-public static class ServerUrlsFallback
+public static class MySqlDatabase
 {
 	public static DataSet ExecuteMySqlCommand(string commandText, params object[] parameters)
 	{

@@ -1,7 +1,7 @@
 using System.Data;
 using System.Data.SqlClient;
 
-public static class ServerUrls
+public static class SqlServerDatabase
 {
 	public static DataSet ExecuteSqlCommand(string commandText, params object[] parameters)
 	{
