@@ -526,7 +526,7 @@ public sealed class DatabaseSettingsForm : Form
         this.MaximizeBox = false;
         this.Name = "LoginFromDemo";
         this.Text = "系统相关信息配置";
-        this.Load += new System.EventHandler(this.LoginFromDemo_Load);
+        this.Load += new System.EventHandler(this.DatabaseSettingsForm_Load);
         this.groupBoxDatabase.ResumeLayout(false);
         this.groupBoxDatabase.PerformLayout();
         this.groupBoxOa.ResumeLayout(false);
@@ -539,7 +539,7 @@ public sealed class DatabaseSettingsForm : Form
 
     }
 
-    private void LoginFromDemo_Load(object sender, EventArgs e)
+    private void DatabaseSettingsForm_Load(object sender, EventArgs e)
     {
         LoadSettings();
     }
@@ -592,7 +592,7 @@ public sealed class DatabaseSettingsForm : Form
     }
     private void SaveDatabaseSettings_Click(object sender, EventArgs e)
     {
-        string s_note = string.Empty;
+        string note = string.Empty;
         int dbtype = 0;
         bool isSaved;
         if (txtServerAddress.Text.Length <= 0)
@@ -612,8 +612,8 @@ public sealed class DatabaseSettingsForm : Form
             {
                 dbtype = 1;
             }
-            s_note = txtServerAddress.Text.Trim() + "$" + txtDbUser.Text.Trim() + "$" + txtDbPass.Text.Trim() + "$" + txtDbName.Text.Trim() + "$" + dbtype;
-            isSaved = SystemInfo.SaveSettings(s_note, "Login.config");
+            note = txtServerAddress.Text.Trim() + "$" + txtDbUser.Text.Trim() + "$" + txtDbPass.Text.Trim() + "$" + txtDbName.Text.Trim() + "$" + dbtype;
+            isSaved = SystemInfo.SaveSettings(note, "Login.config");
             if (isSaved)
             {
                 MessageBox.Show("保存成功");
@@ -677,7 +677,7 @@ public sealed class DatabaseSettingsForm : Form
     }
     private void SaveOaSettings_Click(object sender, EventArgs e)
     {
-        string s_note = string.Empty;
+        string note = string.Empty;
         bool isSaved;
         if (txtOaAddress.Text.Length <= 0)
         {
@@ -694,14 +694,14 @@ public sealed class DatabaseSettingsForm : Form
             MessageBox.Show("请输入Yq Oa密码");
             return;
         }
-        string Yqoa = this.txtOaLoginUrl.Text.Trim();
-        if (txtOaPassword.Text.Trim() == Yqoa)
+        string loginUrl = this.txtOaLoginUrl.Text.Trim();
+        if (txtOaPassword.Text.Trim() == loginUrl)
         {
             MessageBox.Show("登陆页面网址请勿设置与登陆OA密码相同");
             return;
         }
-        s_note = txtOaAddress.Text.Trim() + "$" + txtOaUser.Text.Trim() + "$" + txtOaPassword.Text.Trim() + (Yqoa.Length > 0 ? "$" + Yqoa : string.Empty);
-        isSaved = SystemInfo.SaveSettings(s_note, "Login2.config");
+        note = txtOaAddress.Text.Trim() + "$" + txtOaUser.Text.Trim() + "$" + txtOaPassword.Text.Trim() + (loginUrl.Length > 0 ? "$" + loginUrl : string.Empty);
+        isSaved = SystemInfo.SaveSettings(note, "Login2.config");
         if (isSaved)
         {
             MessageBox.Show("保存成功");
@@ -711,9 +711,8 @@ public sealed class DatabaseSettingsForm : Form
     }
     private void TestOaConnection_Click(object sender, EventArgs e)
     {
-        string Yqoa = string.Empty;
+        string loginUrl = string.Empty;
         bool isMySql;
-        DataSet dataSet = null;
         if (txtOaAddress.Text.Length <= 0)
         {
             MessageBox.Show("请输入Yq Oa服务器地址");
@@ -729,8 +728,8 @@ public sealed class DatabaseSettingsForm : Form
             MessageBox.Show("请输入Yq Oa密码");
             return;
         }
-        Yqoa = this.txtOaLoginUrl.Text.Trim();
-        if (txtOaPassword.Text.Trim() == Yqoa)
+        loginUrl = this.txtOaLoginUrl.Text.Trim();
+        if (txtOaPassword.Text.Trim() == loginUrl)
         {
             MessageBox.Show("登陆页面网址请勿设置与登陆OA密码相同");
             return;
@@ -738,15 +737,14 @@ public sealed class DatabaseSettingsForm : Form
         try
         {
             isMySql = SystemInfo.IsMySql();
-            dataSet = null;
-            string url = string.Concat(new string[] { "http://", txtOaAddress.Text.Trim(), ":", txtOaPassword.Text.Trim(), Yqoa.Length > 0 ? ":" + Yqoa : string.Empty, "/xmes/sys/login!yqOaCheckLogin.action?user=", txtOaUser.Text.Trim() });
+            string url = string.Concat(new string[] { "http://", txtOaAddress.Text.Trim(), ":", txtOaPassword.Text.Trim(), loginUrl.Length > 0 ? ":" + loginUrl : string.Empty, "/xmes/sys/login!yqOaCheckLogin.action?user=", txtOaUser.Text.Trim() });
             if (isMySql)
             {
-                dataSet = MySqlDatabase.ExecuteMySqlCommand(url);
+                MySqlDatabase.ExecuteMySqlCommand(url);
             }
             else
             {
-                dataSet = SqlServerDatabase.ExecuteSqlCommand(url);
+                SqlServerDatabase.ExecuteSqlCommand(url);
             }
             MessageBox.Show("连接Yq Oa成功");
         }
@@ -757,7 +755,7 @@ public sealed class DatabaseSettingsForm : Form
     }
     private void SaveBusinessOaSettings_Click(object sender, EventArgs e)
     {
-        string s_node = string.Empty;
+        string note = string.Empty;
         bool saveOk;
         if (txtBusinessOaFlag.Text.Length <= 0)
         {
@@ -774,8 +772,8 @@ public sealed class DatabaseSettingsForm : Form
             MessageBox.Show("请输入业务Oa密码");
             return;
         }
-        s_node = txtBusinessOaFlag.Text.Trim() + "$" + txtBusinessOaUser.Text.Trim() + "$" + txtBusinessOaPassword.Text.Trim();
-        saveOk = SystemInfo.SaveSettings(s_node, "Login3.config");
+        note = txtBusinessOaFlag.Text.Trim() + "$" + txtBusinessOaUser.Text.Trim() + "$" + txtBusinessOaPassword.Text.Trim();
+        saveOk = SystemInfo.SaveSettings(note, "Login3.config");
         if (saveOk)
         {
             MessageBox.Show("保存成功");
@@ -785,7 +783,7 @@ public sealed class DatabaseSettingsForm : Form
     }
     private void SaveOtherSettings_Click(object sender, EventArgs e)
     {
-        string s_node = string.Empty;
+        string note = string.Empty;
         bool saveOk;
         if (txtListDbUser.Text.Length <= 0)
         {
@@ -837,9 +835,8 @@ public sealed class DatabaseSettingsForm : Form
             MessageBox.Show("保存非多品账号异常 " + ex.ToString());
             return;
         }
-        string node = txtListDbUser.Text.Trim() + "$" + txtListDbPassword.Text.Trim() + "$" + txtExcludedAccounts.Text.Trim() + "$" + txtNonStaff.Text.Trim();
-        s_node = node;
-        saveOk = SystemInfo.SaveSettings(s_node, "mek121");
+        note = txtListDbUser.Text.Trim() + "$" + txtListDbPassword.Text.Trim() + "$" + txtExcludedAccounts.Text.Trim() + "$" + txtNonStaff.Text.Trim();
+        saveOk = SystemInfo.SaveSettings(note, "mek121");
         if (saveOk)
         {
             MessageBox.Show("保存成功");
