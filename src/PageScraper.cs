@@ -1,5 +1,3 @@
-using System;
-using System.Collections;
 using System.Net;
 using System.Text;
 using System.Text.RegularExpressions;
@@ -18,22 +16,9 @@ public sealed class PageScraper
 	public static int CountMatchedPages(string document, string pattern)
 	{
 		string text = string.Empty;
-		IEnumerator enumerator = Regex.Matches(document, pattern).GetEnumerator();
-		try
+		foreach (Match match in Regex.Matches(document, pattern))
 		{
-			while (enumerator.MoveNext())
-			{
-				Match match = (Match)enumerator.Current;
-				text += match.Value;
-			}
-		}
-		finally
-		{
-			IDisposable disposable;
-			if ((disposable = enumerator as IDisposable) != null)
-			{
-				disposable.Dispose();
-			}
+			text += match.Value;
 		}
 		string count = RemoveMatches(text.Trim().Replace(StringResolver.LookupString(-698484676), string.Empty).Replace(StringResolver.LookupString(-698484695), string.Empty), StringResolver.LookupString(-698491267));
 		return ComputePageCount(count.Length > 0 ? int.Parse(count) : 0);
@@ -52,26 +37,13 @@ public sealed class PageScraper
 	{
 		string text = string.Empty;
 		Regex regex = new Regex(pattern);
-		IEnumerator enumerator = regex.Matches(input).GetEnumerator();
-		try
+		foreach (Match match in regex.Matches(input))
 		{
-			while (enumerator.MoveNext())
-			{
-				Match match = (Match)enumerator.Current;
-				text = text + match.Value + StringResolver.LookupString(-698492859);
-			}
-		}
-		finally
-		{
-			IDisposable disposable;
-			if ((disposable = enumerator as IDisposable) != null)
-			{
-				disposable.Dispose();
-			}
+			text = text + match.Value + StringResolver.LookupString(-698492859);
 		}
 		if (text.Length > 0)
 		{
-			return text.Substring(0, text.Length - 1).ToString();
+			return text.Substring(0, text.Length - 1);
 		}
 		return string.Empty;
 	}
@@ -79,22 +51,9 @@ public sealed class PageScraper
 	public static string RemoveMatches(string input, string pattern)
 	{
 		Regex regex = new Regex(pattern);
-		IEnumerator enumerator = regex.Matches(input).GetEnumerator();
-		try
+		foreach (Match match in regex.Matches(input))
 		{
-			while (enumerator.MoveNext())
-			{
-				Match match = (Match)enumerator.Current;
-				input = input.Replace(match.Value, string.Empty);
-			}
-		}
-		finally
-		{
-			IDisposable disposable;
-			if ((disposable = enumerator as IDisposable) != null)
-			{
-				disposable.Dispose();
-			}
+			input = input.Replace(match.Value, string.Empty);
 		}
 		return input.Trim();
 	}
@@ -123,6 +82,6 @@ public sealed class PageScraper
 
 	public static string ExtractBetween(string text, string start, string end)
 	{
-		return text.Substring(text.IndexOf(start), Convert.ToInt32(text.IndexOf(end) - text.IndexOf(start)));
+		return text.Substring(text.IndexOf(start), text.IndexOf(end) - text.IndexOf(start));
 	}
 }
